@@ -131,11 +131,8 @@ namespace UnityEngine
     {
         public AudioClip clip;
 
-        public bool isPlaying;
-
         public void Play()
         {
-            isPlaying = true;
             Engine.Log("Play " + clip.name + " on " + gameObject.name);
         }
     }
