@@ -56,9 +56,9 @@ namespace UnityEngine
         /// <summary>Calls the method of that name on every component; logs where none has it.</summary>
         public void SendMessage(string methodName)
         {
-            var receivers = components.Where(c => Engine.Method(c, methodName) != null).ToList();
+            var receivers = components.Select(c => (c, method: Engine.Method(c, methodName))).Where(r => r.method != null).ToList();
             Engine.Log("SendMessage " + methodName + " to " + name + (receivers.Count == 0 ? ": no receiver" : ""));
-            foreach (var c in receivers) Engine.Method(c, methodName).Invoke(c, null);
+            foreach (var (c, method) in receivers) method.Invoke(c, null);
         }
     }
 
