@@ -76,6 +76,7 @@ public class mainGUI : MonoBehaviour{
 				if (GUI.Button(new Rect(180,520,328,146),"",VR)){
 					isload6 = false;
 					isload5 = true;
+					isload7 = false;
 					isload8 = true;				
 				}				
 			}
