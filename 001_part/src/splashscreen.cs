@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
@@ -23,20 +22,12 @@ public class splashscreen : MonoBehaviour
 
 	public virtual System.Collections.IEnumerator Start()
 	{
-		float a;
-		Color r;
 		Color b;
-		float s;
-		Color x;
 		// Alpha is zeroed before the first wait so the logo stays hidden during that first half
 		// second.
-		a = 0f;
-		r = guiObject.color;
-		b = r;
-		s = a;
-		b.a = s;
-		x = b;
-		guiObject.color = x;
+		b = guiObject.color;
+		b.a = 0f;
+		guiObject.color = b;
 		yield return new WaitForSeconds(0.5f);
 		yield return StartCoroutine_Auto(FadeGUITexture(guiObject, fadeTime, Fade.In));
 		yield return new WaitForSeconds(0.25f);
@@ -51,11 +42,7 @@ public class splashscreen : MonoBehaviour
 		float end;
 		float i;
 		float step;
-		float a;
-		Color r;
 		Color b;
-		float s;
-		Color x;
 		start = fadeType == Fade.In ? 0f : 1f;
 		end = fadeType == Fade.In ? 1f : 0f;
 		i = 0f;
@@ -66,13 +53,9 @@ public class splashscreen : MonoBehaviour
 		{
 			i += step * Time.deltaTime;
 			// Lerp clamps any overshoot of i past 1. The halving caps alpha at 0.5.
-			a = Mathf.Lerp(start, end, i) * 0.5f;
-			r = guiObject.color;
-			b = r;
-			s = a;
-			b.a = s;
-			x = b;
-			guiObject.color = x;
+			b = guiObject.color;
+			b.a = Mathf.Lerp(start, end, i) * 0.5f;
+			guiObject.color = b;
 			yield return null;
 		}
 	}
