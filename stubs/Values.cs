@@ -1,5 +1,5 @@
-// Stand-in for the Unity engine: the value types and the one UnityScript built-in that the
-// scripts use. Matrix4x4 keeps scale and offset only, as no script rotates the GUI.
+// Stand-in for the Unity engine: the value types that the scripts use. Matrix4x4 keeps scale
+// and offset only, as no script rotates the GUI.
 namespace UnityEngine
 {
     public struct Vector2
@@ -89,13 +89,5 @@ namespace UnityEngine
     public static class Mathf
     {
         public static float Lerp(float a, float b, float t) => a + (b - a) * System.Math.Clamp(t, 0f, 1f);
-    }
-}
-
-namespace UnityScript.Lang
-{
-    public static class UnityBuiltins
-    {
-        public static float parseFloat(int value) => value;
     }
 }

@@ -1,9 +1,6 @@
 using System;
 using UnityEngine;
 using System.Collections;
-using System.Collections.Generic;
-using System.Security.Cryptography;
-using UnityScript.Lang;
 
 [Serializable]
 public class mainGUI : MonoBehaviour{
@@ -200,7 +197,7 @@ public class mainGUI : MonoBehaviour{
 		// Scales the GUI so every Rect here is in width by height units. With the 1280x800
 		// defaults on a 1920x1200 screen, both factors are 1.5. The two axes scale separately, so
 		// other aspect ratios stretch.
-		Vector2 c = new Vector2((float)Screen.width/(UnityBuiltins.parseFloat(screenWidth)), (float)Screen.height/(UnityBuiltins.parseFloat(screenHeight)));
+		Vector2 c = new Vector2((float)Screen.width/screenWidth, (float)Screen.height/screenHeight);
 		GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, new Vector3(c.x, c.y, 1.0f));
 	}
 }
