@@ -39,19 +39,18 @@ public class PauseGyroAutoD : MonoBehaviour
 		// 1.5 on both axes. The texture is centred at (640, 400).
 		x = ((float)Screen.width) / native_width;
 		num = ((float)Screen.height) / native_height;
-		GUI.matrix = Matrix4x4.TRS(new Vector3((float)0, (float)0, (float)0), Quaternion.identity, new Vector3(x, num, (float)1)
-		);
+		GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, new Vector3(x, num, 1));
 		if (isgp)
 		{
-			GUI.DrawTexture(new Rect((float)(640 - gp_tex.width / 2), (float)(400 - gp_tex.height / 2), (float)gp_tex.width, (float)gp_tex.height), gp_tex);
-			if (GUI.Button(new Rect((float)450, (float)350, (float)387, (float)132), string.Empty, menu_btn))
+			GUI.DrawTexture(new Rect(640 - gp_tex.width / 2, 400 - gp_tex.height / 2, gp_tex.width, gp_tex.height), gp_tex);
+			if (GUI.Button(new Rect(450, 350, 387, 132), string.Empty, menu_btn))
 			{
 				gameObject.SendMessage("gyro_enable");
 				AudioListener.pause = false;
 				Time.timeScale = (float)1;
 				Application.LoadLevel("Menu");
 			}
-			if (GUI.Button(new Rect((float)450, (float)490, (float)387, (float)132), string.Empty, resume))
+			if (GUI.Button(new Rect(450, 490, 387, 132), string.Empty, resume))
 			{
 				gameObject.SendMessage("gyro_enable");
 				Time.timeScale = (float)1;
