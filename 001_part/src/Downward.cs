@@ -6,10 +6,6 @@ public class Downward : MonoBehaviour
 {
 	public GameObject pickup;
 
-	public Downward()
-	{
-	}
-
 	public virtual void Start()
 	{
 	}

@@ -14,10 +14,6 @@ public class Hot_Sound_Trigg : MonoBehaviour
 
 	public GameObject arr;
 
-	public Hot_Sound_Trigg()
-	{
-	}
-
 	public virtual void Start()
 	{
 		// Values other than 1, 3 and 5 leave arr as assigned in the inspector.
