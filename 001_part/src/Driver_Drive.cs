@@ -12,10 +12,6 @@ public class Driver_Drive : MonoBehaviour
 
 	public float tame;
 
-	public Driver_Drive()
-	{
-	}
-
 	public virtual void Start()
 	{
 	}
