@@ -23,7 +23,7 @@ public class Driver_Drive : MonoBehaviour
 		{
 			tame += Time.deltaTime;
 			anim.SetInteger("Turn", 2);
-			if (!(tame <= 0.5f))
+			if (tame > 0.5f)
 			{
 				anim.SetInteger("Turn", 0);
 				tame = 0;
@@ -35,7 +35,7 @@ public class Driver_Drive : MonoBehaviour
 		{
 			tame += Time.deltaTime;
 			anim.SetInteger("Turn", 1);
-			if (!(tame <= 0.5f))
+			if (tame > 0.5f)
 			{
 				anim.SetInteger("Turn", 0);
 				tame = 0;
