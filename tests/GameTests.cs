@@ -3,9 +3,9 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// The jobs of ../shared/JOBS.md, run through the example's own scenes and commands. One class, so
+// What each script does, run through the example's own scenes and commands. One class, so
 // that the engine's static state is never shared by two tests at once.
-public class JobTests
+public class GameTests
 {
     static void Do(params string[] lines)
     {
